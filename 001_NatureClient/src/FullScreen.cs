@@ -73,7 +73,7 @@ namespace Nature.Client
                 }
                 catch (Exception ex)
                 {
-                    Logger.Log(Logger.LEVEL.Err, "调试", "防火墙error" + ex.Message + "\n" + ex.StackTrace);
+                    Logger.Log(Logger.LEVEL._ERROR, "调试", "防火墙error" + ex.Message + "\n" + ex.StackTrace);
                 }
                 // The hook is started only for administrators. For other users it is created but
                 // never started.
@@ -150,12 +150,13 @@ namespace Nature.Client
         }
 
 
+        Rectangle rectOld = System.Drawing.Rectangle.Empty;
+
         /// <summary>
         /// Returns false and changes nothing when no taskbar window is found.
         /// </summary>
         public bool SetFormFullScreen(bool fullscreen)
         {
-            Rectangle rectOld = System.Drawing.Rectangle.Empty;
 
             IntPtr hTask = System.IntPtr.Zero;
 
@@ -181,8 +182,7 @@ namespace Nature.Client
                 //退出全屏
                 FullScreen.ShowWindow(hTask, (uint)FullScreen.SW_SHOW);  //显示标题栏窗体
 
-                // rectOld is a local that starts as Rectangle.Empty on every call, so this passes
-                // the empty rectangle.
+                // rectOld holds the work area saved when entering full screen.
                 SystemParametersInfo(SPI_SETWORKAREA, 0, ref rectOld, (int)SPIF_UPDATEINIFILE);
             }
             return true;

@@ -170,16 +170,16 @@ namespace Nature.Client
                         a = para["action"];
                     wr.Close();
 
-                    Logger.Log(Logger.LEVEL.WARN, "HttpUtil.Post", "Http请求，用时spell:" + ts.TotalMilliseconds + "毫秒,url:" + url + ",action:" + a);
+                    Logger.Log(Logger.LEVEL._INFO, "HttpUtil.Post", "Http请求，用时spell:" + ts.TotalMilliseconds + "毫秒,url:" + url + ",action:" + a);
 
-                    Logger.Log(Logger.LEVEL.DebugWARN, "HttpUtil.Post", "Http请求，action:" + a + ",结果result：" + htmlResult2);
+                    Logger.Log(Logger.LEVEL._DEBUG, "HttpUtil.Post", "Http请求，action:" + a + ",结果result：" + htmlResult2);
 
                     return htmlResult2;
                 }
             }
             catch (Exception ex)
             {
-                Logger.Log(Logger.LEVEL.Err, "HttpUtil.Post2", ex.Message + url + ex.StackTrace);
+                Logger.Log(Logger.LEVEL._ERROR, "HttpUtil.Post2", ex.Message + url + ex.StackTrace);
                 // Logs the error, then rethrows so callers still see the failure.
                 throw ex;
             }

@@ -19,7 +19,7 @@ namespace Nature.Common
                 js.setAttribute("isHtml", true);
                 string url;
                 
-                    url = "http://mail-service.example/data/service.aspx";
+                    url = SysConfiger.Mail_Service_Url;
                
                 Dictionary<string, string> dc = new Dictionary<string, string>();
                 dc.Add("action", "SendMail");

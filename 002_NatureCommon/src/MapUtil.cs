@@ -21,7 +21,7 @@ namespace Nature.Common {
             // The location string is written latitude first, then longitude, matching the order
             // used in TranslatePosition.
             double[] numArray = TranslatePosition(longitude, latitude);
-            string text = "https://apis.map.qq.com";
+            string text = SysConfiger.Map_Service_Url;
             string text2 = "/ws/geocoder/v1/?";
             string text3 = "YOUR_QQMAP_KEY";
             string text4 = "YOUR_QQMAP_SECRET_KEY";
@@ -38,7 +38,7 @@ namespace Nature.Common {
         //     将其他投影坐标转换为腾讯经纬度坐标 type=1:GPS经纬度 type=2:sogou经纬度 type=3:baidu经纬度 type=4:mapbar经纬度
         //     type=5:[默认]google,高德经纬度
         public static double[] TranslatePosition(double longitude, double latitude) {
-            string text = "https://apis.map.qq.com";
+            string text = SysConfiger.Map_Service_Url;
             string text2 = "/ws/coord/v1/translate?";
             string key = "YOUR_QQMAP_KEY";
             string sk = "YOUR_QQMAP_SECRET_KEY";

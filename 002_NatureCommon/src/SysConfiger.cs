@@ -30,6 +30,21 @@ namespace Nature.Common
         /// </summary>
         public static int Mail_Port = 80;
 
+        /// <summary>
+        /// 邮件Web服务地址
+        /// </summary>
+        public static string Mail_Service_Url = "http://mail-service.example/data/service.aspx";
+
+        /// <summary>
+        /// 地图Web服务地址
+        /// </summary>
+        public static string Map_Service_Url = "https://apis.map.qq.com";
+
+        /// <summary>
+        /// Redis服务器（host:port）
+        /// </summary>
+        public static string Redis_Server = "localhost:6379";
+
         public SysConfiger()
         {
 
