@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Nature.Common;
+using Xunit;
+
+namespace Nature.Tests
+{
+    /// <summary>
+    /// HttpUtil against a small HttpListener on 127.0.0.1 that answers with what it received.
+    /// </summary>
+    public class HttpUtilTests : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly string url;
+
+        public HttpUtilTests()
+        {
+            url = "http://127.0.0.1:" + FreePort() + "/";
+            listener.Prefixes.Add(url);
+            listener.Start();
+            Task.Run(() => Serve());
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+        }
+
+        private void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                byte[] answer = Encoding.UTF8.GetBytes(context.Request.HttpMethod + "|" + context.Request.Headers["X-Exam"] + "|" + body + "|中");
+                context.Response.ContentLength64 = answer.Length;
+                context.Response.OutputStream.Write(answer, 0, answer.Length);
+                context.Response.Close();
+            }
+        }
+
+        internal static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void Get_sends_the_headers_and_returns_the_body()
+        {
+            Assert.Equal("GET|1||中", HttpUtil.Get(url, new Dictionary<string, string> { { "X-Exam", "1" } }));
+            Assert.Equal("GET|||中", HttpUtil.Get(url));
+            Assert.Equal(Encoding.UTF8.GetBytes("GET|||中"), HttpUtil.GetBytes(url));
+        }
+
+        [Fact]
+        public void Post_and_Post2_send_a_url_encoded_form()
+        {
+            Dictionary<string, string> form = new Dictionary<string, string> { { "action", "Save" }, { "text", "a b&中" } };
+            string expected = "POST||action=Save&text=" + System.Web.HttpUtility.UrlEncode("a b&中") + "|中";
+
+            Assert.Equal(expected, HttpUtil.Post(url, form));
+            Assert.Equal(expected, HttpUtil.Post2(url.Replace("http://", ""), form));
+        }
+
+        [Fact]
+        public void Down_posts_when_given_a_form_and_gets_without_one()
+        {
+            Assert.Equal("POST||k=v|中", Encoding.UTF8.GetString(HttpUtil.Down(url, new Dictionary<string, string> { { "k", "v" } })));
+            Assert.Equal("GET|||中", Encoding.UTF8.GetString(HttpUtil.Down(url, null)));
+        }
+
+        [Fact]
+        public void An_unreachable_url_throws()
+        {
+            string closed = "http://127.0.0.1:" + FreePort() + "/";
+
+            Assert.Throws<WebException>(() => HttpUtil.Get(closed));
+            Assert.Throws<WebException>(() => HttpUtil.Post(closed, new Dictionary<string, string>()));
+        }
+    }
+}
