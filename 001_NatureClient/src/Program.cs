@@ -6,7 +6,7 @@ namespace Nature.Client
     static class Program
     {
         /// <summary>
-        /// 考试窗口：加载时进入全屏锁定，关闭时恢复桌面
+        /// 考试窗口：显示前进入全屏锁定，关闭时恢复桌面
         /// </summary>
         [STAThread]
         static void Main()
