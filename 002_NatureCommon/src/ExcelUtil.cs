@@ -29,7 +29,7 @@ namespace Nature.Common
                     for (int i = 0; i < (cells.MaxDataColumn + 1); i++)
                     {
                         string name = cells[0, i].StringValue.Trim();
-                        dt.Columns.Add(name);
+                        dt.Columns.Add(dt.Columns.Contains(name) ? null : name);
                     }
                     for (int j = 1; j < (cells.MaxDataRow + 1); j++)
                     {
@@ -39,7 +39,7 @@ namespace Nature.Common
                             try
                             {
                                 string values = cells[j, i].StringValue.Trim();
-                                dr[cells[0, i].StringValue.Trim()] = values;
+                                dr[i] = values;
                             }
                             catch (Exception)
                             {

@@ -30,7 +30,7 @@ namespace Nature.Common
                     string tmp = string.Empty;
                     foreach (var item in paths)
                     {
-                        tmp = Path.Combine(tmp, item);
+                        tmp = Path.Combine(tmp, item + Path.DirectorySeparatorChar);
                         if (!Directory.Exists(tmp))
                         {
                             Directory.CreateDirectory(tmp);
@@ -149,6 +149,10 @@ namespace Nature.Common
                 using (BinaryReader br = new BinaryReader(fs))
                 {
                     byte[] twoBytes = br.ReadBytes(2);
+                    if (twoBytes.Length < 2)
+                    {
+                        return Encoding.Default;
+                    }
 
                     if ((twoBytes[0] >= 0xEF))
                     {
@@ -199,6 +203,7 @@ namespace Nature.Common
             {
                 int i;
                 int.TryParse(fs.Length.ToString(), out i);
+                fs.Position = 0;
                 byte[] ss = reader.ReadBytes(4);
                 if (ss[0] == 0xfe && ss[1] == 0xff && ss[2] == 0x00)
                 {
@@ -214,6 +219,7 @@ namespace Nature.Common
                 }
                 else
                 {
+                    fs.Position = 0;
                     ss = reader.ReadBytes(i);
                     if (FileUtil.IsUtf8Bytes(ss))
                     {
@@ -262,7 +268,7 @@ namespace Nature.Common
             }
             if (charByteCounter > 1)
             {
-                throw new Exception("非预期的byte格式!");
+                return false;
             }
 
             return true;

@@ -88,9 +88,9 @@ namespace Nature.Common
             {
                 using (Stream resStream = response.GetResponseStream())
                 {
-                    byte[] bytes = new byte[response.ContentLength];
-                    resStream.Read(bytes, 0, bytes.Length);
-                    return bytes;
+                    MemoryStream bytes = new MemoryStream();
+                    resStream.CopyTo(bytes);
+                    return bytes.ToArray();
                 }
             }
         }
@@ -224,7 +224,7 @@ namespace Nature.Common
             if (para != null)
             {
                 request.Method = "post";
-                request.ContentType = "application/x-www-form-urlencoded;charset=gbk";
+                request.ContentType = "application/x-www-form-urlencoded;charset=UTF-8";
                 string urlpara = "";
                 foreach (KeyValuePair<String, String> kp in para)
                 {

@@ -8,25 +8,27 @@ namespace Nature.Common
         public static double compareImage(string imgurl1, string imgurl2, bool ignore)
         {
             // 加载两张图片
-            Bitmap image1 = new Bitmap(imgurl1);
-            Bitmap image2 = new Bitmap(imgurl2);
-            // 确保两张图片大小相同
-            if (image1.Width != image2.Width || image1.Height != image2.Height)
+            using (Bitmap image1 = new Bitmap(imgurl1))
+            using (Bitmap image2 = new Bitmap(imgurl2))
             {
-                Console.WriteLine("图片大小不同，无法比较。");
-                return -1;
-            }
+                // 确保两张图片大小相同
+                if (image1.Width != image2.Width || image1.Height != image2.Height)
+                {
+                    Console.WriteLine("图片大小不同，无法比较。");
+                    return -1;
+                }
 
-                //将图片分割成方块
-                int rows = 6;
-                int cols = 3;
-                int regionWidth = image1.Width / cols;
-                int regionHeight = image1.Height / rows;
+                    //将图片分割成方块
+                    int rows = 6;
+                    int cols = 3;
+                    int regionWidth = image1.Width / cols;
+                    int regionHeight = image1.Height / rows;
                
-               double res= CalculateSimilarityWithPartition(image1, image2, rows, cols, regionWidth, regionHeight, ignore);
-                Console.WriteLine("两张图片的相似度为: " + res);
+                   double res= CalculateSimilarityWithPartition(image1, image2, rows, cols, regionWidth, regionHeight, ignore);
+                    Console.WriteLine("两张图片的相似度为: " + res);
 
-            return res;
+                return res;
+            }
         }
       
         private static double CalculateSimilarityWithPartition(Bitmap image1, Bitmap image2, int rows, int cols, int regionWidth, int regionHeight, bool ignore)
@@ -49,7 +51,7 @@ namespace Nature.Common
             }
 
             // 计算整体相似度
-            double totalRegions = rows * cols;
+            double totalRegions = (ignore ? rows - 2 : rows) * cols;
             double similarity = totalDifference / totalRegions;
 
             // 返回百分比表示的相似度

@@ -96,7 +96,7 @@ namespace Nature.Common
                 if (HttpContext.Current != null)
                 {
 
-                    logfile = HttpContext.Current.Server.MapPath("~/temp") + "\\log" + (isErrorLevel ? "" : ("_" + HttpContext.Current.Session.SessionID))
+                    logfile = HttpContext.Current.Server.MapPath("~/temp") + "\\log" + (isErrorLevel || HttpContext.Current.Session == null ? "" : ("_" + HttpContext.Current.Session.SessionID))
 
                         + DateTime.Now.ToString("yyyyMMdd") + ".txt";
 
@@ -154,11 +154,11 @@ namespace Nature.Common
                         {
                             sessionid= HttpContext.Current.Session.SessionID;
                         }
-                        if (HttpContext.Current.Session["LoginUserID"] != null)
+                        if (HttpContext.Current.Session?["LoginUserID"] != null)
                         {
                             userId = HttpContext.Current.Session["LoginUserID"].ToString();
                         }
-                        else if (HttpContext.Current.Session["LoginUserID"] == null && HttpContext.Current.Session["Practice_LoginUserID"] != null)
+                        else if (HttpContext.Current.Session?["LoginUserID"] == null && HttpContext.Current.Session?["Practice_LoginUserID"] != null)
                         {
                             userId = HttpContext.Current.Session["Practice_LoginUserID"].ToString();
                             HttpContext.Current.Session["LoginUserID"] = Convert.ToInt32(userId);

@@ -39,6 +39,11 @@ namespace Nature.Common
                 string result = HttpUtil.Post(url, dc);
                 System.Console.Write(result);
                 JsonObject jsobj = new JsonObject(result);
+                if (!true.Equals(jsobj.getAttribute("success")))
+                {
+                    Logger.Log(Logger.LEVEL._ERROR, @"MailMessager.SendMessage", "邮件发送失败！" + result);
+                    return false;
+                }
 
                 Logger.Log(Logger.LEVEL._ERROR, @"SendMessage", "成功发送邮件！收件人：" + to + "," + "标题：" + title);
                 return true;

@@ -25,7 +25,7 @@ namespace Nature.Common {
             string text2 = "/ws/geocoder/v1/?";
             string text3 = "YOUR_QQMAP_KEY";
             string text4 = "YOUR_QQMAP_SECRET_KEY";
-            string text5 = latitude + "," + numArray[0];
+            string text5 = numArray[1].ToString(JsonUtil.CultureInfo) + "," + numArray[0].ToString(JsonUtil.CultureInfo);
             string text6 = "get_poi=0&key=" + text3 + "&location=" + text5;
             // The signature is the MD5 of path, query and secret key joined in this order. The
             // signed query must equal the sent query exactly, so any new parameter goes into text6
@@ -42,7 +42,7 @@ namespace Nature.Common {
             string text2 = "/ws/coord/v1/translate?";
             string key = "YOUR_QQMAP_KEY";
             string sk = "YOUR_QQMAP_SECRET_KEY";
-            string text3 = latitude + "," + longitude;
+            string text3 = latitude.ToString(JsonUtil.CultureInfo) + "," + longitude.ToString(JsonUtil.CultureInfo);
             string text4 = "key=" + key + "&locations=" + text3 + "&type=1";
             // Same signing rule as in GetPositionInfo: the hashed path and query must match the
             // request text character for character.
@@ -51,13 +51,13 @@ namespace Nature.Common {
             // This throws if the response has no "locations" array or the array is empty. Only the
             // first entry is read.
             JsonObject jsonObject = ((JsonTextParser.ParseText(json) as JsonObject).getAttribute("locations") as JsonArray).Items[0] as JsonObject;
-            // Index 0 holds longitude and index 1 latitude. Only the longitude is taken from the
-            // response.
+            // Index 0 holds longitude and index 1 latitude, both taken from the response.
             double[] result = new double[2] {
                 0.0,
                 latitude
             };
             result[0] = Convert.ToDouble(jsonObject.getAttribute("lng"));
+            result[1] = Convert.ToDouble(jsonObject.getAttribute("lat"));
             return result;
         }
         //

@@ -35,7 +35,8 @@ namespace Nature.Common
                 if (SessionData == null)
                 {
                     SessionData = new Dictionary<string, object>();
-                    HttpRuntime.Cache.Insert("SESSION_" + token, SessionData, null, Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(Session_Timeout));
+                    // 并发的首个请求：Add 返回已存入的字典，各请求共用同一份
+                    SessionData = HttpRuntime.Cache.Add("SESSION_" + token, SessionData, null, Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(Session_Timeout), CacheItemPriority.Default, null) as Dictionary<string, object> ?? SessionData;
                 }
             }
         }
@@ -47,36 +48,60 @@ namespace Nature.Common
         {
             set
             {
+                if (string.IsNullOrEmpty(token) == true)
+                {
+                    base[index] = value;
+
+                    return;
+                }
                 string name;
                 int i = 0;
                 name = "";
-                foreach (string key in SessionData.Keys)
+                lock (SessionData)
                 {
-                    if (i == index)
+                    if (index < 0 || index >= SessionData.Count)
                     {
-                        name = key;
-                        break;
+                        throw new ArgumentOutOfRangeException("index");
                     }
-                    i += 1;
-                }
+                    foreach (string key in SessionData.Keys)
+                    {
+                        if (i == index)
+                        {
+                            name = key;
+                            break;
+                        }
+                        i += 1;
+                    }
 
-                SessionData[name] = value;
+                    SessionData[name] = value;
+                }
             }        
             get
             {
+                if (string.IsNullOrEmpty(token) == true)
+                {
+                    return base[index];
+                }
                 string name;
                 int i=0;
                 name="";
-                foreach (string key in SessionData.Keys)
+                lock (SessionData)
                 {
-                    if(i == index)
+                    if (index < 0 || index >= SessionData.Count)
                     {
-                        name = key;
-                        break;
+                        throw new ArgumentOutOfRangeException("index");
                     }
-                    i += 1;
+                    foreach (string key in SessionData.Keys)
+                    {
+                        if(i == index)
+                        {
+                            name = key;
+                            break;
+                        }
+                        i += 1;
+                    }
+                    return SessionData[name];
                 }
-                return SessionData[name];
             }
         }
 
@@ -92,7 +117,12 @@ namespace Nature.Common
                     return base[name];
                 }
 
-                return SessionData[name];
+                lock (SessionData)
+                {
+                    object value;
+                    SessionData.TryGetValue(name, out value);
+                    return value;
+                }
             }
             set
             {
@@ -103,7 +133,10 @@ namespace Nature.Common
                     return;
                 }
 
-                SessionData[name] = value;
+                lock (SessionData)
+                {
+                    SessionData[name] = value;
+                }
             }
         }
     }

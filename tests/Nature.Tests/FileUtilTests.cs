@@ -79,6 +79,15 @@ namespace Nature.Tests
             Assert.ThrowsAny<Exception>(() => FileUtil.GetFileEncoding(Path.Combine(dir, "missing.txt")));
         }
 
+        [Fact]
+        public void GetFileEncoding_checks_a_file_without_a_mark_from_its_first_byte()
+        {
+            Directory.CreateDirectory(dir);
+            Assert.Equal(Encoding.UTF8, EncodingOf(Encoding.UTF8.GetBytes("abcd中文")));
+            Assert.Equal(Encoding.Default, EncodingOf(new byte[0]));
+            Assert.Equal(Encoding.Default, EncodingOf(new byte[] { 0xF0 }));
+        }
+
         private Encoding EncodingOf(byte[] bytes)
         {
             string file = Path.Combine(dir, Guid.NewGuid() + ".txt");

@@ -46,7 +46,14 @@ namespace Nature.Tests
                 }
                 string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
                 byte[] answer = Encoding.UTF8.GetBytes(context.Request.HttpMethod + "|" + context.Request.Headers["X-Exam"] + "|" + body + "|中");
-                context.Response.ContentLength64 = answer.Length;
+                if (context.Request.Url.Query == "?chunked")
+                {
+                    context.Response.SendChunked = true;
+                }
+                else
+                {
+                    context.Response.ContentLength64 = answer.Length;
+                }
                 context.Response.OutputStream.Write(answer, 0, answer.Length);
                 context.Response.Close();
             }
@@ -67,6 +74,7 @@ namespace Nature.Tests
             Assert.Equal("GET|1||中", HttpUtil.Get(url, new Dictionary<string, string> { { "X-Exam", "1" } }));
             Assert.Equal("GET|||中", HttpUtil.Get(url));
             Assert.Equal(Encoding.UTF8.GetBytes("GET|||中"), HttpUtil.GetBytes(url));
+            Assert.Equal(Encoding.UTF8.GetBytes("GET|||中"), HttpUtil.GetBytes(url + "?chunked"));
         }
 
         [Fact]

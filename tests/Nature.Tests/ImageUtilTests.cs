@@ -30,8 +30,8 @@ namespace Nature.Tests
             string banded = Image(30, 60, Color.White, Color.Black);
 
             Assert.Equal(1.0, ImageUtil.compareImage(white, Image(30, 60, Color.White, Color.White), false), 6);
-            double score = ImageUtil.compareImage(white, banded, true);
-            Assert.InRange(score, 0.5, 0.99);
+            // the band fills one of the four rows compared when the top and bottom rows are ignored
+            Assert.Equal(0.75, ImageUtil.compareImage(white, banded, true), 6);
         }
 
         [Fact]

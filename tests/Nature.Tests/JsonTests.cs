@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
+using System.Threading;
 using Nature.Common.Json;
 using Xunit;
 
@@ -101,6 +103,37 @@ namespace Nature.Tests
             JsonObject root = JsonUtil.CreateJsonByXml("<root a=\"1\"><c b=\"2\"/></root>");
             Assert.Equal("1", root["a"]);
             Assert.Equal("2", ((JsonObject[])root["children"])[0]["b"]);
+        }
+
+        [Fact]
+        public void Xml_text_and_comment_nodes_are_skipped()
+        {
+            JsonObject[] menu = JsonUtil.Xml2JsonTree("<menu><!-- 菜单 --><item id=\"1\" text=\"A\"><sub id=\"2\"/>说明</item></menu>", "id", "text");
+            Assert.Equal("content-1", menu[0]["id"]);
+            Assert.Equal("content-2", ((JsonObject[])menu[0]["children"])[0]["id"]);
+
+            JsonObject root = JsonUtil.CreateJsonByXml("<root>文字<c b=\"2\"/><!-- 注释 --></root>");
+            Assert.Equal("{\"children\":[{\"b\":\"2\"}  \n] }  ", root.ToString());
+        }
+
+        [Fact]
+        public void Numbers_are_written_with_a_point_whatever_the_culture()
+        {
+            CultureInfo saved = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                JsonObject jo = new JsonObject();
+                jo.setAttribute("score", 92.5);
+                jo.setAttribute("price", 1.25m);
+
+                Assert.Equal(92.5, new JsonObject(jo.ToString())["score"]);
+                Assert.Equal(1.25, new JsonObject(jo.ToString())["price"]);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = saved;
+            }
         }
     }
 }

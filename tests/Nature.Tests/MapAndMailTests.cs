@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using Nature.Common;
 using Nature.Common.Json;
 using Xunit;
@@ -38,25 +40,35 @@ namespace Nature.Tests
         }
 
         [Fact]
-        public void TranslatePosition_returns_the_service_longitude_with_the_given_latitude()
+        public void TranslatePosition_returns_the_service_longitude_and_latitude()
         {
             decimal[] expected = MapUtil.TransformFromWgs84ToGcj(116.397428m, 39.90923m);
 
             double[] result = MapUtil.TranslatePosition(116.397428, 39.90923);
 
             Assert.Equal((double)expected[0], result[0], 9);
-            Assert.Equal(39.90923, result[1]);
+            Assert.Equal((double)expected[1], result[1], 9);
         }
 
         [Fact]
-        public void GetPositionInfo_asks_about_the_given_point()
+        public void GetPositionInfo_asks_about_the_translated_point_whatever_the_culture()
         {
-            JsonObject answer = new JsonObject(MapUtil.GetPositionInfo(116.397428, 39.90923));
+            CultureInfo saved = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                double[] translated = MapUtil.TranslatePosition(116.397428, 39.90923);
+                JsonObject answer = new JsonObject(MapUtil.GetPositionInfo(116.397428, 39.90923));
 
-            JsonObject location = (JsonObject)((JsonObject)answer["result"])["location"];
-            Assert.Equal(0.0, answer["status"]);
-            Assert.Equal(39.90923, location["lat"]);
-            Assert.Equal(MapUtil.TranslatePosition(116.397428, 39.90923)[0], (double)location["lng"], 9);
+                JsonObject location = (JsonObject)((JsonObject)answer["result"])["location"];
+                Assert.Equal(0.0, answer["status"]);
+                Assert.Equal(translated[1], (double)location["lat"], 9);
+                Assert.Equal(translated[0], (double)location["lng"], 9);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = saved;
+            }
         }
 
         [Fact]
@@ -71,10 +83,12 @@ namespace Nature.Tests
         }
 
         [Fact]
-        public void Send_returns_false_when_the_mail_service_cannot_be_reached()
+        public void Send_returns_false_when_the_mail_service_cannot_be_reached_or_refuses()
         {
             SysConfiger.Mail_Service_Url = "http://127.0.0.1:" + HttpUtilTests.FreePort() + "/data/service.aspx";
+            Assert.False(MailMessager.Send("send@message.example", "student@school.example", "title", "message"));
 
+            SysConfiger.Mail_Service_Url = service + "/data/other.aspx";
             Assert.False(MailMessager.Send("send@message.example", "student@school.example", "title", "message"));
         }
     }

@@ -110,6 +110,10 @@ namespace Nature.Common.Json
                     break;
                 case "System.Double":
                 case "System.Decimal":
+                case "System.Int32":
+                case "System.Int64":
+                    sb.Append("\"" + key + "\":" + ((IFormattable)value).ToString(null, CultureInfo));
+                    break;
                 case "Nature.Common.Json.JsonObject":
                 case "Nature.Common.Json.JsonArray":
                     sb.Append("\"" + key + "\":" + value.ToString());
@@ -214,6 +218,10 @@ namespace Nature.Common.Json
             foreach (XmlNode myNode in xmlDoc.DocumentElement.ChildNodes)
             {
                 String strId, strText;
+                if (myNode.NodeType != XmlNodeType.Element)
+                {
+                    continue;
+                }
                 jo = new JsonObject();
                 XmlNode idNode = myNode.Attributes.GetNamedItem(keyId);
                 XmlNode textNode = myNode.Attributes.GetNamedItem(keyText);
@@ -291,7 +299,7 @@ namespace Nature.Common.Json
                 int i = 0;
                 foreach (XmlNode xn in ele.ChildNodes)
                 {
-                    jch[i] = CreateJsonByXml((XmlElement)xn);
+                    jch[i] = CreateJsonByXml(xn as XmlElement);
                     i++;
                 }
                 jo.setAttribute(ChildrenName, jch);

@@ -31,15 +31,12 @@ namespace Nature.Common.Redis
         #region cache method
         public static bool AddListItem(string name, string item)
         {
-            // The handler's result is discarded, so this always returns true. A null instance from
-            // a failed load throws here.
-            GetInstance().AddListItem(name, item);
-            return true;
+            // Returns the handler's result. A null instance from a failed load throws here.
+            return GetInstance().AddListItem(name, item);
         }
         public static bool AddHashMap(string name, string key, string value)
         {
-            GetInstance().AddHashMap(name, key, value);
-            return true;
+            return GetInstance().AddHashMap(name, key, value);
         }
         #endregion
         #region read methods
