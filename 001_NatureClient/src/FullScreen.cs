@@ -102,8 +102,8 @@ namespace Nature.Client
             return isAdmin;
         }
         /// <summary>
-        /// Names are matched without the ".exe" suffix. Kill throws if a process has already exited
-        /// or access is denied, and that stops the loop.
+        /// Names are matched without the ".exe" suffix. A process that has already exited or denies
+        /// access is logged and skipped, and the loop goes on.
         /// </summary>
         public static void KillAllForbiddenWindow()
         {
@@ -121,7 +121,16 @@ namespace Nature.Client
             {
                 Process[] processes = Process.GetProcessesByName(name);
                 foreach (Process p in processes)
-                    p.Kill();
+                {
+                    try
+                    {
+                        p.Kill();
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.Log(Logger.LEVEL._ERROR, "FullScreen.KillAllForbiddenWindow", ex.Message + ex.StackTrace);
+                    }
+                }
             }
 
         }
@@ -134,11 +143,12 @@ namespace Nature.Client
         }
 
         /// <summary>
-        /// This does not check IsFullScreen and does not reset it, so a later EnterFullScreen call
-        /// does nothing.
+        /// This does not check IsFullScreen. It removes the keyboard hook and resets IsFullScreen,
+        /// so a later EnterFullScreen call locks the form again.
         /// </summary>
         public void LeaveFullScreen(Form targetForm)
         {
+            hook?.Close();
             SystemUtil.StopPacketFilter();
             SystemUtil.RestoreControlUsb();
             targetForm.WindowState = this.winState;
@@ -147,6 +157,7 @@ namespace Nature.Client
             targetForm.Bounds = this.bounds;
             targetForm.ShowInTaskbar = true;
             this.SetFormFullScreen(false);
+            this.IsFullScreen = false;
         }
 
 

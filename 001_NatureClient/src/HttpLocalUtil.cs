@@ -39,8 +39,8 @@ namespace Nature.Client
         {
             System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(url);
             request.Method = "post";
-            // The header declares gb2312, but the body bytes below are UTF-8.
-            request.ContentType = "application/x-www-form-urlencoded;charset=gb2312";
+            // The header declares UTF-8, the encoding of the body bytes below.
+            request.ContentType = "application/x-www-form-urlencoded;charset=UTF-8";
             string body = "";
             foreach (KeyValuePair<string, string> ss in para)
             {
@@ -109,9 +109,9 @@ namespace Nature.Client
 
                 //处理服务器返回 Aggregate Exceptions的异常模型,这两种类型的异常被捕获和处理
                 Console.WriteLine(String.Format("请求错误: {0}", ex.InnerException?.Message));
-                // A network failure returns an empty string rather than throwing.
+                // A network failure is rethrown, so the caller does not take it for an empty answer.
                 // EnsureSuccessStatusCode errors thrown directly are not caught here.
-                return "";
+                throw;
             }
         }
 
@@ -132,9 +132,15 @@ namespace Nature.Client
                 // headers added.
                 System.Net.ServicePointManager.ServerCertificateValidationCallback = ValidateServerCertificate;
                 request.ProtocolVersion = System.Net.HttpVersion.Version11;
-                // The timeout is 6 seconds, in milliseconds. The headers argument is never applied
-                // to the request.
+                // The timeout is 6 seconds, in milliseconds.
                 request.Timeout = 6000;
+                if (headers != null)
+                {
+                    foreach (var data in headers)
+                    {
+                        request.Headers.Add(data.Key, data.Value);
+                    }
+                }
                 request.Method = "post";
                 request.ContentType = "application/x-www-form-urlencoded";
                 string body = "";

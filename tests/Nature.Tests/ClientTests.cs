@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -28,6 +29,7 @@ namespace Nature.Tests
                 form.Text = "考试";
                 form.Bounds = new Rectangle(10, 20, 400, 300);
                 FullScreen fullScreen = new FullScreen();
+                Rectangle workArea = WorkArea();
 
                 fullScreen.EnterFullScreen(form);
                 Assert.True(fullScreen.IsFullScreen);
@@ -44,11 +46,27 @@ namespace Nature.Tests
                 Assert.False(form.TopMost);
                 Assert.Equal(new Rectangle(10, 20, 400, 300), form.Bounds);
                 Assert.True(form.ShowInTaskbar);
+                Assert.Equal(workArea, WorkArea());
+                Assert.Equal(0, typeof(Win32Hook).GetField("hHook", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
+
+                // a second exam locks the form again
+                fullScreen.EnterFullScreen(form);
+                Assert.True(fullScreen.IsFullScreen);
+                Assert.Equal(FormBorderStyle.None, form.FormBorderStyle);
+                fullScreen.LeaveFullScreen(form);
+                Assert.False(fullScreen.IsFullScreen);
             }
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(UsbStor))
             {
                 Assert.Equal(3, key.GetValue("Start"));
             }
+        }
+
+        private static Rectangle WorkArea()
+        {
+            object[] args = { FullScreen.SPI_GETWORKAREA, 0, Rectangle.Empty, 0 };
+            typeof(FullScreen).GetMethod("SystemParametersInfo", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, args);
+            return (Rectangle)args[2];
         }
 
         [Fact]
@@ -67,6 +85,9 @@ namespace Nature.Tests
 
                 Assert.Equal(1, press(Keys.LWin, 0));
                 Assert.Equal(1, press(Keys.RWin, 0));
+                Assert.Equal(1, press(Keys.LControlKey, 0));
+                Assert.Equal(1, press(Keys.RMenu, 0));
+                Assert.Equal(0, press(Keys.LShiftKey, 0));
                 Assert.Equal(0, press(Keys.A, 0));
                 Assert.Equal(0, press(Keys.LWin, -1));
             }

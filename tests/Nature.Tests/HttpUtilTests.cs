@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
+using Nature.Client;
 using Nature.Common;
 using Xunit;
 
@@ -45,6 +46,12 @@ namespace Nature.Tests
                     return;
                 }
                 string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+                // like a form server, decode the values with the charset the request declares
+                string type = context.Request.ContentType ?? "";
+                if (type.Contains("charset="))
+                {
+                    body = System.Web.HttpUtility.UrlDecode(body, Encoding.GetEncoding(type.Substring(type.IndexOf("charset=") + 8)));
+                }
                 byte[] answer = Encoding.UTF8.GetBytes(context.Request.HttpMethod + "|" + context.Request.Headers["X-Exam"] + "|" + body + "|中");
                 if (context.Request.Url.Query == "?chunked")
                 {
@@ -81,10 +88,18 @@ namespace Nature.Tests
         public void Post_and_Post2_send_a_url_encoded_form()
         {
             Dictionary<string, string> form = new Dictionary<string, string> { { "action", "Save" }, { "text", "a b&中" } };
-            string expected = "POST||action=Save&text=" + System.Web.HttpUtility.UrlEncode("a b&中") + "|中";
 
-            Assert.Equal(expected, HttpUtil.Post(url, form));
-            Assert.Equal(expected, HttpUtil.Post2(url.Replace("http://", ""), form));
+            Assert.Equal("POST||action=Save&text=a b&中|中", HttpUtil.Post(url, form));
+            Assert.Equal("POST||action=Save&text=" + System.Web.HttpUtility.UrlEncode("a b&中") + "|中", HttpUtil.Post2(url.Replace("http://", ""), form));
+        }
+
+        [Fact]
+        public void The_client_posts_forms_in_UTF8_and_sends_the_headers()
+        {
+            Dictionary<string, string> form = new Dictionary<string, string> { { "text", "考试" } };
+
+            Assert.Equal("POST||text=考试|中", HttpLocalUtil.Post(url, form));
+            Assert.Equal("POST|1|text=" + System.Web.HttpUtility.UrlEncode("考试") + "|中", HttpLocalUtil.Post2(url, form, new Dictionary<string, string> { { "X-Exam", "1" } }));
         }
 
         [Fact]

@@ -138,17 +138,18 @@ namespace Nature.Client.Util
                     return 1;
                 }
 
-                if (MyKeyBoardHookStruct.vkCode == (int)Keys.Shift && Control.ModifierKeys == Keys.Control)
+                if ((MyKeyBoardHookStruct.vkCode == (int)Keys.LShiftKey || MyKeyBoardHookStruct.vkCode == (int)Keys.RShiftKey) && Control.ModifierKeys == Keys.Control)
                 {
                     return 1;
                 }
-                if (MyKeyBoardHookStruct.vkCode == (int)Keys.Control && Control.ModifierKeys == Keys.Alt)
+                if ((MyKeyBoardHookStruct.vkCode == (int)Keys.LControlKey || MyKeyBoardHookStruct.vkCode == (int)Keys.RControlKey) && Control.ModifierKeys == Keys.Alt)
                 {
                     return 1;
                 }
-                // Any Shift, Control or Alt key event is swallowed, including one pressed on its
-                // own.
-                if (MyKeyBoardHookStruct.vkCode == (int)Keys.Shift || MyKeyBoardHookStruct.vkCode == (int)Keys.Control || MyKeyBoardHookStruct.vkCode == (int)Keys.Alt)
+                // Any Control or Alt key event is swallowed, including one pressed on its own. A
+                // low-level hook reports the left or right key code. Shift on its own passes, so
+                // capitals and symbols can still be typed.
+                if (MyKeyBoardHookStruct.vkCode == (int)Keys.LControlKey || MyKeyBoardHookStruct.vkCode == (int)Keys.RControlKey || MyKeyBoardHookStruct.vkCode == (int)Keys.LMenu || MyKeyBoardHookStruct.vkCode == (int)Keys.RMenu)
                 {
                     return 1;
                 }
