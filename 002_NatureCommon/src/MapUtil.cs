@@ -54,7 +54,7 @@ namespace Nature.Common {
             // Index 0 holds longitude and index 1 latitude, both taken from the response.
             double[] result = new double[2] {
                 0.0,
-                latitude
+                0.0
             };
             result[0] = Convert.ToDouble(jsonObject.getAttribute("lng"));
             result[1] = Convert.ToDouble(jsonObject.getAttribute("lat"));
