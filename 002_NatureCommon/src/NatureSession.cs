@@ -1,8 +1,8 @@
 using System.Web;
 namespace Nature.Common {
-    //
-    // 摘要:
-    //     系统会话管理
+    /// <summary>
+    /// 系统会话管理
+    /// </summary>
     public class NatureSession {
 
         /// <summary>
