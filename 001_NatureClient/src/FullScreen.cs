@@ -178,7 +178,7 @@ namespace Nature.Client
                 return false;
             if (fullscreen == true)
             {
-                FullScreen.ShowWindow(hTask, (uint)FullScreen.SW_HIDE);  //隐藏窗体
+                FullScreen.ShowWindow(hTask, FullScreen.SW_HIDE);  //隐藏窗体
 
                 SystemParametersInfo(SPI_GETWORKAREA, 0, ref rectOld, 0);
 
@@ -186,15 +186,15 @@ namespace Nature.Client
 
                 // Setting the work area to the full screen bounds lets a maximized window cover
                 // the area the taskbar used.
-                SystemParametersInfo(SPI_SETWORKAREA, 0, ref rectNew, (int)SPIF_UPDATEINIFILE);
+                SystemParametersInfo(SPI_SETWORKAREA, 0, ref rectNew, SPIF_UPDATEINIFILE);
             }
             else
             {
                 //退出全屏
-                FullScreen.ShowWindow(hTask, (uint)FullScreen.SW_SHOW);  //显示标题栏窗体
+                FullScreen.ShowWindow(hTask, FullScreen.SW_SHOW);  //显示标题栏窗体
 
                 // rectOld holds the work area saved when entering full screen.
-                SystemParametersInfo(SPI_SETWORKAREA, 0, ref rectOld, (int)SPIF_UPDATEINIFILE);
+                SystemParametersInfo(SPI_SETWORKAREA, 0, ref rectOld, SPIF_UPDATEINIFILE);
             }
             return true;
         }

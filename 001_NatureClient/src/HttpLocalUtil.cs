@@ -22,12 +22,12 @@ namespace Nature.Client
             using (System.Net.WebResponse wr = request.GetResponse())
             {
                 //在这里对接收到的页面内容进行处理
-                string htmlResult2 = "";
+                string htmlResult = "";
                 using (System.IO.Stream stream = wr.GetResponseStream())
                 {
-                    htmlResult2 = new System.IO.StreamReader(stream, Encoding.UTF8).ReadToEnd();
+                    htmlResult = new System.IO.StreamReader(stream, Encoding.UTF8).ReadToEnd();
                 }
-                return htmlResult2;
+                return htmlResult;
             }
         }
 
@@ -63,12 +63,12 @@ namespace Nature.Client
             using (System.Net.WebResponse wr = request.GetResponse())
             {
                 //在这里对接收到的页面内容进行处理
-                string htmlResult2 = "";
+                string htmlResult = "";
                 using (System.IO.Stream stream = wr.GetResponseStream())
                 {
-                    htmlResult2 = new System.IO.StreamReader(stream, Encoding.UTF8).ReadToEnd();
+                    htmlResult = new System.IO.StreamReader(stream, Encoding.UTF8).ReadToEnd();
                 }
-                return htmlResult2;
+                return htmlResult;
             }
         }
 
@@ -119,14 +119,11 @@ namespace Nature.Client
         {
             try
             {
-                DateTime d1 = DateTime.Now;
+                DateTime start = DateTime.Now;
                 if (!url.StartsWith("http", StringComparison.CurrentCultureIgnoreCase))
                     url = "http://" + url;
                 System.Net.HttpWebRequest request = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(url);
-                System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
-                System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
-                // Only the last SecurityProtocol assignment takes effect, and it is process-wide.
-                System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
+                // SecurityProtocol is process-wide.
                 System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
                 // Replaces any earlier validation callbacks, including the ones Post2 without
                 // headers added.
@@ -160,27 +157,27 @@ namespace Nature.Client
                 using (System.Net.WebResponse wr = request.GetResponse())
                 {
                     //在这里对接收到的页面内容进行处理
-                    string htmlResult2 = "";
+                    string htmlResult = "";
                     using (System.IO.Stream stream = wr.GetResponseStream())
                     {
-                        htmlResult2 = new System.IO.StreamReader(stream, Encoding.UTF8).ReadToEnd();
+                        htmlResult = new System.IO.StreamReader(stream, Encoding.UTF8).ReadToEnd();
                     }
 
                     // Elapsed time covers the whole request and response read, and is logged
                     // below.
-                    TimeSpan ts = DateTime.Now - d1;
+                    TimeSpan ts = DateTime.Now - start;
 
-                    string a = "";
+                    string action = "";
                     // The "action" key is used only to label log lines.
                     if (para.ContainsKey("action"))
-                        a = para["action"];
+                        action = para["action"];
                     wr.Close();
 
-                    Logger.Log(Logger.LEVEL._INFO, "HttpUtil.Post", "Http请求，用时spell:" + ts.TotalMilliseconds + "毫秒,url:" + url + ",action:" + a);
+                    Logger.Log(Logger.LEVEL._INFO, "HttpUtil.Post", "Http请求，用时spell:" + ts.TotalMilliseconds + "毫秒,url:" + url + ",action:" + action);
 
-                    Logger.Log(Logger.LEVEL._DEBUG, "HttpUtil.Post", "Http请求，action:" + a + ",结果result：" + htmlResult2);
+                    Logger.Log(Logger.LEVEL._DEBUG, "HttpUtil.Post", "Http请求，action:" + action + ",结果result：" + htmlResult);
 
-                    return htmlResult2;
+                    return htmlResult;
                 }
             }
             catch (Exception ex)

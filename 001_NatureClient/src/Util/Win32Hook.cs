@@ -133,7 +133,7 @@ namespace Nature.Client.Util
                     return 1;
                 }
                 #region
-                if (Control.ModifierKeys == (Keys.RButton | Keys.MButton | Keys.Back | Keys.Space | Keys.Control | Keys.Alt))
+                if (Control.ModifierKeys == (Keys.Delete | Keys.Control | Keys.Alt))
                 {
                     return 1;
                 }
