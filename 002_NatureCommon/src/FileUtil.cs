@@ -119,15 +119,15 @@ namespace Nature.Common
             }
             if (size >= 1024 && size < 1024 * 1024)
             {
-                res = string.Format("{0:0.##} KB", Convert.ToDouble(size) / (double)(1024));
+                res = string.Format("{0:0.##} KB", Convert.ToDouble(size) / 1024);
             }
             else if (size >= 1024 * 1024 && size < (long)1024 * 1024 * 1024)
             {
-                res = string.Format("{0:0.##} MB", Convert.ToDouble(size) / (double)(1024 * 1024));
+                res = string.Format("{0:0.##} MB", Convert.ToDouble(size) / (1024 * 1024));
             }
             else if (size >= (long)1024 * 1024 * 1024)
             {
-                res = string.Format("{0:0.##} GB", Convert.ToDouble(size) / (double)((long)(1024) * 1024 * 1024));
+                res = string.Format("{0:0.##} GB", Convert.ToDouble(size) / ((long)1024 * 1024 * 1024));
             }
             return res;
         }

@@ -172,7 +172,6 @@ namespace Nature.Common
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(url);
                 SecurityProtocolType ie11 = SecurityProtocolType.Tls12 | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls;
                 ServicePointManager.SecurityProtocol = ie11;
-                ServicePointManager.SecurityProtocol = ie11;
 
                 ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
 

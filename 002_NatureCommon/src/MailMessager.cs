@@ -17,10 +17,8 @@ namespace Nature.Common
                 js.setAttribute("title", title);
                 js.setAttribute("message", message);
                 js.setAttribute("isHtml", true);
-                string url;
-                
-                    url = SysConfiger.Mail_Service_Url;
-               
+                string url = SysConfiger.Mail_Service_Url;
+
                 Dictionary<string, string> dc = new Dictionary<string, string>();
                 dc.Add("action", "SendMail");
                 String customernumber = "unknown";
